@@ -1,0 +1,651 @@
+using HtmlAgilityPack;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Web;
+using TBLibrary;
+using bl = tbar.bl;
+
+namespace TransferLibrary
+{
+  public partial class tSompoJapan
+  {
+    /// <summary>
+    /// Posts a fixed form to the portal, replaying the session cookies from kukiler, and always
+    /// returns false. Its only lasting effect is the call to rba when the response headers match
+    /// the pattern. sfsAna9_1, sfsAna11a, sfsAna14 and sfsAna16 follow the same shape and differ
+    /// only in the form body and Referer.
+    /// </summary>
+    public bool sfsAna9()
+    {
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632541761);
+      byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
+      // A proxy is set when isProxy is on or when proxy credentials are enabled. Credentials are
+      // attached only in the second case. The true argument bypasses the proxy for local
+      // addresses.
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      CookieContainer cookieContainer = new CookieContainer();
+      // A new container is built from kukiler on every call, so cookies the portal sets in a
+      // response are not carried into later requests. Every cookie is bound to the one fixed Uri
+      // whatever the request address is.
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      webRequest.Method = bl.bcz(632801195);
+      // ContentLength has to be set before GetRequestStream. Once the stream is open the length
+      // can no longer change, and it must equal the bytes written below.
+      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Referer = bl.bcz(632541983) + this.rar + bl.bcz(632481577);
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.ContentType = bl.bcz(632555243);
+      // Host is set explicitly so the header stays the same whatever address or proxy the request
+      // goes through.
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      System.IO.Stream requestStream = webRequest.GetRequestStream();
+      requestStream.Write(bytes, 0, bytes.Length);
+      requestStream.Close();
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      // The body is read to the end and thrown away. Only the response headers are used by this
+      // step.
+      new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(bl.bcz(632799632))).ReadToEnd();
+      // The headers are flattened to text and two line breaks are added, so a pattern that expects
+      // a line ending can still match the last header.
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        // The first 12 characters of the match are dropped and the rest is passed to rba with the
+        // request host. A match shorter than 12 characters would make Substring throw.
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      response.Close();
+      return false;
+    }
+
+    public bool sfsAna9_1()
+    {
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632541613);
+      byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      webRequest.Method = bl.bcz(632801195);
+      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Referer = bl.bcz(632541983) + this.rar + bl.bcz(632481577);
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.ContentType = bl.bcz(632555243);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      System.IO.Stream requestStream = webRequest.GetRequestStream();
+      requestStream.Write(bytes, 0, bytes.Length);
+      requestStream.Close();
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(bl.bcz(632799632))).ReadToEnd();
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      response.Close();
+      return false;
+    }
+
+    /// <summary>
+    /// The first date-range step. It writes log entry 4, advances the progress bar by one, and
+    /// posts the start date.
+    /// </summary>
+    public bool sfsAna10()
+    {
+      this.log = Durum.Log(4);
+      ++this.barDurum.Durum;
+      // Dots in the start date become slashes, so a value shaped a.b.c is sent as a/b/c. Other
+      // separators pass through unchanged.
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632481195) + this.baslangicTarihi.Replace('.', '/') + bl.bcz(632556730);
+      byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      webRequest.Method = bl.bcz(632801195);
+      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Referer = bl.bcz(632541983) + this.rar + bl.bcz(632481577);
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.ContentType = bl.bcz(632555243);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      System.IO.Stream requestStream = webRequest.GetRequestStream();
+      requestStream.Write(bytes, 0, bytes.Length);
+      requestStream.Close();
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(bl.bcz(632799632))).ReadToEnd();
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      response.Close();
+      return false;
+    }
+
+    public bool sfsAna11()
+    {
+      // The end date is sent the same way as the start date in sfsAna10, with dots turned into
+      // slashes.
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632541565) + this.bitisTarihi.Replace('.', '/') + bl.bcz(632556730);
+      byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      webRequest.Method = bl.bcz(632801195);
+      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Referer = bl.bcz(632541983) + this.rar + bl.bcz(632481577);
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.ContentType = bl.bcz(632555243);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      System.IO.Stream requestStream = webRequest.GetRequestStream();
+      requestStream.Write(bytes, 0, bytes.Length);
+      requestStream.Close();
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(bl.bcz(632799632))).ReadToEnd();
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      response.Close();
+      return false;
+    }
+
+    public bool sfsAna11a()
+    {
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632541444);
+      byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      webRequest.Method = bl.bcz(632801195);
+      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Referer = bl.bcz(632542206) + this.rar + bl.bcz(632555488);
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.ContentType = bl.bcz(632555243);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      System.IO.Stream requestStream = webRequest.GetRequestStream();
+      requestStream.Write(bytes, 0, bytes.Length);
+      requestStream.Close();
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(bl.bcz(632799632))).ReadToEnd();
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      response.Close();
+      return false;
+    }
+
+    /// <summary>
+    /// Opens a page whose address carries a timestamp, then picks the option value that later steps
+    /// post back as raq. It also stores the address in link as the Referer for sfsAna13.
+    /// </summary>
+    public bool sfsAna12()
+    {
+      DateTime now = DateTime.Now;
+      int year = now.Year;
+      int month = now.Month;
+      int day = now.Day;
+      string str1;
+      // Days below 10 get the bl.bcz(632732757) prefix and later days are used as they are. For
+      // example, day 7 is prefixed and day 15 is not.
+      if (now.Day >= 10)
+      {
+        str1 = now.Day.ToString();
+      }
+      else
+      {
+        string str2 = bl.bcz(632732757);
+        string str3 = now.Day.ToString();
+        str1 = str2 + str3;
+      }
+      string str4 = str1;
+      // The time text is taken from the full current time using the current culture. The DateTime
+      // is rebuilt below at midnight, so the two format strings see only the date part.
+      string toLongTimeString = now.ToLongTimeString();
+      now = new DateTime(year, month, day);
+      string str5 = now.ToString(bl.bcz(632557206), (IFormatProvider) CultureInfo.InvariantCulture);
+      now = new DateTime(year, month, day);
+      string str6 = now.ToString(bl.bcz(632557212), (IFormatProvider) CultureInfo.InvariantCulture);
+      // The five parts are joined with the same separator and URL-encoded as a single value. link2
+      // is a shared field, and sfsAna15 and sfsAna17 overwrite it.
+      this.link2 = HttpUtility.UrlEncode(str6 + bl.bcz(632732723) + str5 + bl.bcz(632732723) + str4 + bl.bcz(632732723) + toLongTimeString + bl.bcz(632732723) + year.ToString());
+      string address = bl.bcz(632541405) + this.rar + bl.bcz(632480991) + this.link2;
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(address);
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      webRequest.Referer = bl.bcz(632542206) + this.rar + bl.bcz(632555488);
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Method = bl.bcz(632799926);
+      webRequest.Accept = bl.bcz(632799468);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      string html = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+      // ElementsFlags is static, so this removal affects every HtmlDocument in the process. It has
+      // to happen before LoadHtml for this page to be parsed with it.
+      HtmlNode.ElementsFlags.Remove(bl.bcz(632480944));
+      HtmlDocument htmlDocument = new HtmlDocument();
+      htmlDocument.LoadHtml(html);
+      HtmlNode htmlNode = htmlDocument.DocumentNode.SelectSingleNode(bl.bcz(632480899));
+      // flag records whether the preferred marker text appears anywhere in the page. If it does,
+      // only a child containing that text is taken. Otherwise the first child containing the
+      // fallback text is taken.
+      bool flag = html.IndexOf(bl.bcz(632438734)) > -1;
+      // If no child matches, raq keeps its previous value. A child without the attribute sets raq
+      // to an empty string.
+      foreach (HtmlNode childNode in (IEnumerable<HtmlNode>) htmlNode.ChildNodes)
+      {
+        if (flag)
+        {
+          if (childNode.InnerText.IndexOf(bl.bcz(632438734)) > -1)
+          {
+            this.raq = childNode.GetAttributeValue(bl.bcz(632688825), string.Empty);
+            break;
+          }
+        }
+        else if (childNode.InnerText.IndexOf(bl.bcz(632480915)) > -1)
+        {
+          this.raq = childNode.GetAttributeValue(bl.bcz(632688825), string.Empty);
+          break;
+        }
+      }
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      // link is set only after the response has been read, so sfsAna13 and sfsAna14 send this page
+      // as their Referer.
+      this.link = address;
+      response.Close();
+      return false;
+    }
+
+    /// <summary>
+    /// Fetches a page using the address from sfsAna12 as its Referer. The parsed document is
+    /// discarded, so only the header check has an effect.
+    /// </summary>
+    public bool sfsAna13()
+    {
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541871) + this.rar);
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      webRequest.Referer = this.link;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Method = bl.bcz(632799926);
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      string html = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+      new HtmlDocument().LoadHtml(html);
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      return false;
+    }
+
+    public bool sfsAna14()
+    {
+      // Posts raq back to the portal. sfsAna12 must run first, or this step sends a stale or empty
+      // value.
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632438737) + this.raq + bl.bcz(632556730);
+      byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      webRequest.Method = bl.bcz(632801195);
+      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Referer = this.link;
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.ContentType = bl.bcz(632555243);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      System.IO.Stream requestStream = webRequest.GetRequestStream();
+      requestStream.Write(bytes, 0, bytes.Length);
+      requestStream.Close();
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(bl.bcz(632799632))).ReadToEnd();
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      response.Close();
+      return false;
+    }
+
+    /// <summary>
+    /// Rebuilds the timestamp exactly as sfsAna12 does. It then puts it into an address that also
+    /// carries rar and raq, so raq must already be set.
+    /// </summary>
+    public bool sfsAna15()
+    {
+      DateTime now = DateTime.Now;
+      int year = now.Year;
+      int month = now.Month;
+      int day = now.Day;
+      string str1;
+      if (now.Day >= 10)
+      {
+        str1 = now.Day.ToString();
+      }
+      else
+      {
+        string str2 = bl.bcz(632732757);
+        string str3 = now.Day.ToString();
+        str1 = str2 + str3;
+      }
+      string str4 = str1;
+      string toLongTimeString = now.ToLongTimeString();
+      now = new DateTime(year, month, day);
+      string str5 = now.ToString(bl.bcz(632557206), (IFormatProvider) CultureInfo.InvariantCulture);
+      now = new DateTime(year, month, day);
+      string str6 = now.ToString(bl.bcz(632557212), (IFormatProvider) CultureInfo.InvariantCulture);
+      this.link2 = HttpUtility.UrlEncode(str6 + bl.bcz(632732723) + str5 + bl.bcz(632732723) + str4 + bl.bcz(632732723) + toLongTimeString + bl.bcz(632732723) + year.ToString());
+      // link2 is placed before rar and raq here, while sfsAna12 and sfsAna17 append it at the end
+      // of their addresses.
+      string address = bl.bcz(632541293) + this.link2 + bl.bcz(632480831) + this.rar + bl.bcz(632480778) + this.raq;
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(address);
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      webRequest.Referer = bl.bcz(632542206) + this.rar + bl.bcz(632555488);
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Method = bl.bcz(632799926);
+      webRequest.Accept = bl.bcz(632799468);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      string html = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+      new HtmlDocument().LoadHtml(html);
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      return false;
+    }
+
+    public bool sfsAna16()
+    {
+      // Posts raq in a different form field from sfsAna14, with the product page as the Referer.
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632486891) + this.raq + bl.bcz(632556730);
+      byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      webRequest.Method = bl.bcz(632801195);
+      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Referer = bl.bcz(632542206) + this.rar + bl.bcz(632555488);
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.ContentType = bl.bcz(632555243);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      System.IO.Stream requestStream = webRequest.GetRequestStream();
+      requestStream.Write(bytes, 0, bytes.Length);
+      requestStream.Close();
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      new System.IO.StreamReader(response.GetResponseStream(), System.Text.Encoding.GetEncoding(bl.bcz(632799632))).ReadToEnd();
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      response.Close();
+      return false;
+    }
+
+    /// <summary>
+    /// Opens a timestamped page without a Referer and stores its address in link as the Referer for
+    /// sfsAna18.
+    /// </summary>
+    public bool sfsAna17()
+    {
+      DateTime now = DateTime.Now;
+      int year = now.Year;
+      int month = now.Month;
+      int day = now.Day;
+      string str1;
+      if (now.Day >= 10)
+      {
+        str1 = now.Day.ToString();
+      }
+      else
+      {
+        string str2 = bl.bcz(632732757);
+        string str3 = now.Day.ToString();
+        str1 = str2 + str3;
+      }
+      string str4 = str1;
+      string toLongTimeString = now.ToLongTimeString();
+      now = new DateTime(year, month, day);
+      string str5 = now.ToString(bl.bcz(632557206), (IFormatProvider) CultureInfo.InvariantCulture);
+      now = new DateTime(year, month, day);
+      string str6 = now.ToString(bl.bcz(632557212), (IFormatProvider) CultureInfo.InvariantCulture);
+      this.link2 = HttpUtility.UrlEncode(str6 + bl.bcz(632732723) + str5 + bl.bcz(632732723) + str4 + bl.bcz(632732723) + toLongTimeString + bl.bcz(632732723) + year.ToString());
+      string address = bl.bcz(632541405) + this.rar + bl.bcz(632486847) + this.link2;
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(address);
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Method = bl.bcz(632799926);
+      webRequest.Accept = bl.bcz(632799468);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      string html = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+      new HtmlDocument().LoadHtml(html);
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      this.link = address;
+      response.Close();
+      return false;
+    }
+
+    /// <summary>
+    /// Follows a product page using the address stored by sfsAna17 as its Referer. Only its
+    /// response headers are examined.
+    /// </summary>
+    public bool sfsAna18()
+    {
+      HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541983) + this.rar + bl.bcz(632486811));
+      CookieContainer cookieContainer = new CookieContainer();
+      foreach (CookieBilgisi kuki in this.kukiler)
+        cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
+      if (this.isProxy || Degiskenler.isProxySifreKullan)
+      {
+        WebProxy webProxy = new WebProxy(this.proxy, true);
+        if (Degiskenler.isProxySifreKullan)
+          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = (IWebProxy) webProxy;
+      }
+      webRequest.Referer = this.link;
+      webRequest.CookieContainer = cookieContainer;
+      webRequest.Method = bl.bcz(632799926);
+      webRequest.Accept = bl.bcz(632786974);
+      webRequest.UserAgent = bl.bcz(632799753);
+      webRequest.Host = bl.bcz(632545101);
+      webRequest.Headers.Add(bl.bcz(632799397));
+      WebResponse response = webRequest.GetResponse();
+      WebHeaderCollection headers = response.Headers;
+      string html = new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+      new HtmlDocument().LoadHtml(html);
+      string input = headers.ToString() + Environment.NewLine + Environment.NewLine;
+      Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
+      Match match = regex.Match(input);
+      if (match.Value != string.Empty)
+      {
+        string mail = match.Value.Substring(12);
+        this.rba(mail, webRequest.Host);
+      }
+      response.Close();
+      return false;
+    }
+  }
+}
