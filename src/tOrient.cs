@@ -14,7 +14,7 @@ namespace TransferLibrary
     /// Turns imported premium text into a decimal; any text that cannot be read yields zero rather
     /// than an exception.
     /// </summary>
-    decimal primDuzenle(string deger)
+    public decimal primDuzenle(string deger)
     {
       decimal sayi;
       System.Globalization.NumberStyles style;

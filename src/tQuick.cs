@@ -4,14 +4,40 @@ using System.Net;
 using System.IO;
 using HtmlAgilityPack;
 using TBLibrary;
+using tbar;
 using System.Globalization;
-using Aspose.Cells;
 using System.Web;
 
 namespace TransferLibrary
 {
-    public partial class tQuick        
+    public partial class tQuick : tSigortaSirketi
     {
+        // The portal's session id, read from ppv's page; every later step carries it.
+        private string ppp;
+
+        /// <summary>
+        /// Fetches the production report of baslangicTarihi to bitisTarihi: runs the steps in the
+        /// portal's order and returns the report page.
+        /// </summary>
+        public string raporAl()
+        {
+            twp();
+            ppv();
+            ppw();
+            ppx();
+            ppy();
+            ppz();
+            pqa();
+            pqb();
+            pqc();
+            pqd();
+            pqe();
+            pqf();
+            pqg();
+            pqh();
+            return pqi();
+        }
+
         // uri den nesne olustur
         // http request ten nesne olustur
         // cookie container kullan

@@ -11,7 +11,6 @@ namespace TransferLibrary
     using System.Net.Security;
     using System.Text;
     using System.Web;
-    using Aspose.Cells;
     using ExcelDataReader;
     using HtmlAgilityPack;
     using Newtonsoft.Json;

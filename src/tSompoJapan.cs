@@ -12,8 +12,63 @@ using bl = tbar.bl;
 
 namespace TransferLibrary
 {
-  public partial class tSompoJapan
+  public partial class tSompoJapan : tSigortaSirketi
   {
+    // rar: the portal's session id from the user's sign-in; raq: the product picked in sfsAna12;
+    // ray: the report reference from sfsAna27.
+    public string rar;
+    private string raq;
+    private string ray;
+    public string log;
+    public BarDurum barDurum = new BarDurum();
+
+    /// <summary>
+    /// Fetches the production report of baslangicTarihi to bitisTarihi: runs the steps in the
+    /// portal's order and returns the path of the downloaded report, or "" when the download fails.
+    /// </summary>
+    public string raporAl()
+    {
+      this.sfsAna9();
+      this.sfsAna9_1();
+      this.sfsAna10();
+      this.sfsAna11();
+      this.sfsAna11a();
+      this.sfsAna12();
+      this.sfsAna13();
+      this.sfsAna14();
+      this.sfsAna15();
+      this.sfsAna16();
+      this.sfsAna17();
+      this.sfsAna18();
+      this.sfsAna19();
+      this.sfsAnaCAB();
+      this.sfsAna20();
+      this.sfsAna21();
+      this.sfsAna22();
+      this.sfsAna23();
+      this.sfsAna24();
+      this.sfsAna25();
+      this.sfsAna27();
+      return this.sfsAna28();
+    }
+
+    /// <summary>
+    /// Keeps the cookie that a response set ("name=value; attributes") in kukiler, so that the next
+    /// step sends it: the entry of the same name gets the new value, else a new entry is added.
+    /// </summary>
+    private void rba(string kuki, string host)
+    {
+      string cift = kuki.Split(';')[0];
+      int esittir = cift.IndexOf('=');
+      string ad = cift.Substring(0, esittir).Trim();
+      string deger = cift.Substring(esittir + 1).Trim();
+      CookieBilgisi kayit = this.kukiler.Find(k => k.Name == ad);
+      if (kayit == null)
+        this.kukiler.Add(new CookieBilgisi() { Name = ad, Value = deger });
+      else
+        kayit.Value = deger;
+    }
+
     /// <summary>
     /// Posts a fixed form to the portal, replaying the session cookies from kukiler, and always
     /// returns false. Its only lasting effect is the call to rba when the response headers match
@@ -37,8 +92,8 @@ namespace TransferLibrary
       }
       CookieContainer cookieContainer = new CookieContainer();
       // A new container is built from kukiler on every call, so cookies the portal sets in a
-      // response are not carried into later requests. Every cookie is bound to the one fixed Uri
-      // whatever the request address is.
+      // response reach later requests only through rba, which keeps them in kukiler. Every cookie
+      // is bound to the one fixed Uri whatever the request address is.
       foreach (CookieBilgisi kuki in this.kukiler)
         cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
       webRequest.Method = bl.bcz(632801195);
