@@ -84,6 +84,7 @@ namespace TransferLibrary
             String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -144,7 +145,7 @@ namespace TransferLibrary
             String response_text = response_reader.ReadToEnd();
 
             // ppp changes only when the marker is found; otherwise it keeps its earlier value.
-            if (response_text.IndexOf(bl.bcz(632553591)) > 1)
+            if (response_text.IndexOf(bl.bcz(632553591)) > -1)
             {
                 // The 13 must equal the length of the start marker so the id begins right after
                 // it; change both together.
@@ -159,6 +160,7 @@ namespace TransferLibrary
             // link is the Referer for the next calls that read it (ppw, pqe, pqf, pqg, pqh); pqd
             // and pqi overwrite it later, so call order decides which page they cite.
             link = reqAdd;
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -210,6 +212,7 @@ namespace TransferLibrary
             String response_text = response_reader.ReadToEnd();
 
            
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -246,6 +249,7 @@ namespace TransferLibrary
             String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -280,6 +284,7 @@ namespace TransferLibrary
             String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         private string ppz()
@@ -311,6 +316,7 @@ namespace TransferLibrary
             String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -362,6 +368,7 @@ namespace TransferLibrary
             // default UTF-8 detection.
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -407,6 +414,7 @@ namespace TransferLibrary
 
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -451,6 +459,7 @@ namespace TransferLibrary
 
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -502,6 +511,7 @@ namespace TransferLibrary
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             link = reqAdd;
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -550,6 +560,7 @@ namespace TransferLibrary
             String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         private string pqf()
@@ -589,6 +600,7 @@ namespace TransferLibrary
 
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         private string pqg()
@@ -635,6 +647,7 @@ namespace TransferLibrary
             String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         private string pqh()
@@ -674,6 +687,7 @@ namespace TransferLibrary
 
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
+            response.Close();
             return response_text;
         }
         /// <summary>
@@ -722,6 +736,7 @@ namespace TransferLibrary
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             link = reqAdd;
+            response.Close();
             return response_text;
         }
     }

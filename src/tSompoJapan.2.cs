@@ -566,10 +566,9 @@ namespace TransferLibrary
             WebHeaderCollection responseHeaders = response.Headers;
             text = new StreamReader(response.GetResponseStream()).ReadToEnd();
             link = requestUriString;
-            // IndexOf(...) > 1 counts as found only at index 2 or later. A marker at index 0 or 1
-            // is treated the same as no marker, so result is false in those cases.
-            bool result = text.IndexOf(bl.bcz(632486485)) > 1;
-            if (text.IndexOf(bl.bcz(632486436)) > 1)
+            // A marker counts as found at any index, including 0.
+            bool result = text.IndexOf(bl.bcz(632486485)) > -1;
+            if (text.IndexOf(bl.bcz(632486436)) > -1)
             {
                 // The start index is the marker's position plus 13, which assumes the search
                 // string is 13 characters long and the value begins right after it. If that marker
@@ -584,6 +583,7 @@ namespace TransferLibrary
                 // the same session.
                 ray = text.Substring(num4, num5 - num4);
             }
+                response.Close();
                 return result;
             }
         }
@@ -627,7 +627,9 @@ namespace TransferLibrary
                 httpWebRequest.Headers.Add(bl.bcz(632777069));
                 try
                 {
-                    var response = httpWebRequest.GetResponse();
+                    // The response, and with it its stream, is closed when this block ends, whether the
+                    // copy succeeds or throws.
+                    using var response = httpWebRequest.GetResponse();
                     WebHeaderCollection responseHeaders = response.Headers;
                     Stream stream = response.GetResponseStream();
                     // Path.Combine gets a single concatenated argument here, so the temp path and

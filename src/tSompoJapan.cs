@@ -377,9 +377,9 @@ namespace TransferLibrary
       // only a child containing that text is taken. Otherwise the first child containing the
       // fallback text is taken.
       bool flag = html.IndexOf(bl.bcz(632438734)) > -1;
-      // If no child matches, raq keeps its previous value. A child without the attribute sets raq
-      // to an empty string.
-      foreach (HtmlNode childNode in (IEnumerable<HtmlNode>) htmlNode.ChildNodes)
+      // If the page has no such element or no child matches, raq keeps its previous value. A child
+      // without the attribute sets raq to an empty string.
+      foreach (HtmlNode childNode in (IEnumerable<HtmlNode>) htmlNode?.ChildNodes ?? new HtmlNode[0])
       {
         if (flag)
         {
@@ -446,6 +446,7 @@ namespace TransferLibrary
         string mail = match.Value.Substring(12);
         this.rba(mail, webRequest.Host);
       }
+      response.Close();
       return false;
     }
 
@@ -554,6 +555,7 @@ namespace TransferLibrary
         string mail = match.Value.Substring(12);
         this.rba(mail, webRequest.Host);
       }
+      response.Close();
       return false;
     }
 

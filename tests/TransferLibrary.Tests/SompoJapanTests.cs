@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System;
 using System.IO;
 using System.Net;
+using System.Net.NetworkInformation;
 using Stubs;
 using TBLibrary;
 using Xunit;
@@ -51,6 +53,29 @@ namespace TransferLibrary.Tests
             using (var portal = new Portal())
             {
                 Assert.Equal("", GirisYapilmis(portal).sfsAna28());
+            }
+        }
+
+        [Fact]
+        public void RaporYazilamazsaBosDonerVeBaglantiBirakilir()
+        {
+            using (var portal = new Portal())
+            {
+                // A folder where the report file goes makes the copy fail after the response came.
+                string dosya = Path.Combine(Path.GetTempPath(), tbar.bl.bcz(632542826));
+                File.Delete(dosya);
+                Directory.CreateDirectory(dosya);
+                try
+                {
+                    Assert.Equal("", GirisYapilmis(portal).raporAl());
+                    int port = new Uri(portal.Adres).Port;
+                    Assert.DoesNotContain(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+                        b => b.RemoteEndPoint.Port == port && b.State == TcpState.Established);
+                }
+                finally
+                {
+                    Directory.Delete(dosya);
+                }
             }
         }
 
