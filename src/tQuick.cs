@@ -13,7 +13,7 @@ namespace TransferLibrary
     public partial class tQuick : tSigortaSirketi
     {
         // The portal's session id, read from ppv's page; every later step carries it.
-        private string ppp;
+        private string oturumNo;
 
         /// <summary>
         /// Fetches the production report of baslangicTarihi to bitisTarihi: runs the steps in the
@@ -88,7 +88,7 @@ namespace TransferLibrary
             return response_text;
         }
         /// <summary>
-        /// Loads the session page, saves its URL in link and takes the session id from it into ppp.
+        /// Loads the session page, saves its URL in link and takes the session id from it into oturumNo.
         /// </summary>
         private string ppv()
         {
@@ -144,7 +144,7 @@ namespace TransferLibrary
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
 
-            // ppp changes only when the marker is found; otherwise it keeps its earlier value.
+            // oturumNo changes only when the marker is found; otherwise it keeps its earlier value.
             if (response_text.IndexOf(bl.bcz(632553591)) > -1)
             {
                 // The 13 must equal the length of the start marker so the id begins right after
@@ -153,9 +153,9 @@ namespace TransferLibrary
                 // If the end marker is missing, IndexOf returns -1 and Substring throws
                 // ArgumentOutOfRangeException.
                 int bitis = response_text.IndexOf(bl.bcz(632779899), baslangic);
-                // ppp is the session id that every later request puts in its URL, form body or
+                // oturumNo is the session id that every later request puts in its URL, form body or
                 // Referer, so this method must run before them.
-                ppp = response_text.Substring(baslangic, bitis - baslangic);
+                oturumNo = response_text.Substring(baslangic, bitis - baslangic);
             }
             // link is the Referer for the next calls that read it (ppw, pqe, pqf, pqg, pqh); pqd
             // and pqi overwrite it later, so call order decides which page they cite.
@@ -164,7 +164,7 @@ namespace TransferLibrary
             return response_text;
         }
         /// <summary>
-        /// Needs ppp from ppv and uses the link that ppv saved as its Referer.
+        /// Needs oturumNo from ppv and uses the link that ppv saved as its Referer.
         /// </summary>
         private string ppw()
         {
@@ -180,9 +180,9 @@ namespace TransferLibrary
             String eta = new DateTime(j, j2, j3).ToString(bl.bcz(632557212), CultureInfo.InvariantCulture);
             link2 = HttpUtility.UrlEncode(eta + bl.bcz(632732723) + sta + bl.bcz(632732723) + j4 + bl.bcz(632732723) + j5 + bl.bcz(632732723) + j.ToString());
 
-            // The id is placed between a fixed prefix and a fixed suffix; an empty ppp still
+            // The id is placed between a fixed prefix and a fixed suffix; an empty oturumNo still
             // builds a URL but without the session.
-            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632433021) + ppp+bl.bcz(632555488));
+            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632433021) + oturumNo+bl.bcz(632555488));
             if (isProxy || Degiskenler.isProxySifreKullan)
             {
                 var proxyObject = new WebProxy(proxy, true);
@@ -221,7 +221,7 @@ namespace TransferLibrary
         /// </summary>
         private string ppx()
         {
-            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432927) + ppp + bl.bcz(632481577));
+            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432927) + oturumNo + bl.bcz(632481577));
             if (isProxy || Degiskenler.isProxySifreKullan)
             {
                 var proxyObject = new WebProxy(proxy, true);
@@ -238,7 +238,7 @@ namespace TransferLibrary
             }
             request.CookieContainer = cookies;
             request.Method = bl.bcz(632799926);
-            request.Referer = bl.bcz(632433021) + ppp + bl.bcz(632555488);
+            request.Referer = bl.bcz(632433021) + oturumNo + bl.bcz(632555488);
             request.Accept = bl.bcz(632799468);
             request.UserAgent = bl.bcz(632799753);
             request.Host = bl.bcz(632426735);
@@ -257,7 +257,7 @@ namespace TransferLibrary
         /// </summary>
         private string ppy()
         {
-            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432815) + ppp);
+            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432815) + oturumNo);
             if (isProxy || Degiskenler.isProxySifreKullan)
             {
                 var proxyObject = new WebProxy(proxy, true);
@@ -274,7 +274,7 @@ namespace TransferLibrary
             }
             request.CookieContainer = cookies;
             request.Method = bl.bcz(632799926);
-            request.Referer = bl.bcz(632432927) + ppp + bl.bcz(632481577);
+            request.Referer = bl.bcz(632432927) + oturumNo + bl.bcz(632481577);
             request.Accept = bl.bcz(632799468);
             request.UserAgent = bl.bcz(632799753);
             request.Host = bl.bcz(632426735);
@@ -289,7 +289,7 @@ namespace TransferLibrary
         }
         private string ppz()
         {
-            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432815) + ppp);
+            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432815) + oturumNo);
             if (isProxy || Degiskenler.isProxySifreKullan)
             {
                 var proxyObject = new WebProxy(proxy, true);
@@ -306,7 +306,7 @@ namespace TransferLibrary
             }
             request.CookieContainer = cookies;
             request.Method = bl.bcz(632799926);
-            request.Referer = bl.bcz(632433021) + ppp + bl.bcz(632555488);
+            request.Referer = bl.bcz(632433021) + oturumNo + bl.bcz(632555488);
             request.Accept = bl.bcz(632799468);
             request.UserAgent = bl.bcz(632799753);
             request.Host = bl.bcz(632426735);
@@ -320,12 +320,12 @@ namespace TransferLibrary
             return response_text;
         }
         /// <summary>
-        /// Form POSTs share one target address and differ only in the body built around ppp.
+        /// Form POSTs share one target address and differ only in the body built around oturumNo.
         /// </summary>
         private string pqa()
         {
 
-            string postData = bl.bcz(632554822) + ppp + bl.bcz(632432705);
+            string postData = bl.bcz(632554822) + oturumNo + bl.bcz(632432705);
             var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432659));
             // The body is sent as UTF-8 bytes, and ContentLength must count bytes, not characters:
             // a character outside ASCII takes two or more bytes.
@@ -349,7 +349,7 @@ namespace TransferLibrary
             request.Method = bl.bcz(632801195);
             request.ContentLength = postBytes.Length;
             request.CookieContainer = cookies;
-            request.Referer = bl.bcz(632432927) + ppp + bl.bcz(632481577);
+            request.Referer = bl.bcz(632432927) + oturumNo + bl.bcz(632481577);
             request.Accept = bl.bcz(632786974);
             request.UserAgent = bl.bcz(632799753);
             request.ContentType = bl.bcz(632555243);
@@ -379,7 +379,7 @@ namespace TransferLibrary
             // The field itself is rewritten, so a value like 05.03 becomes 05/03 and stays that
             // way; a second call does nothing more, because no dots remain.
             baslangicTarihi=baslangicTarihi.Replace('.', '/');
-            string postData = bl.bcz(632554822) + ppp + bl.bcz(632434605) + baslangicTarihi + bl.bcz(632556730);
+            string postData = bl.bcz(632554822) + oturumNo + bl.bcz(632434605) + baslangicTarihi + bl.bcz(632556730);
             var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432659));
             byte[] postBytes = Encoding.UTF8.GetBytes(postData);
             if (isProxy || Degiskenler.isProxySifreKullan)
@@ -399,7 +399,7 @@ namespace TransferLibrary
             request.Method = bl.bcz(632801195);
             request.ContentLength = postBytes.Length;
             request.CookieContainer = cookies;
-            request.Referer = bl.bcz(632432927) + ppp + bl.bcz(632481577);
+            request.Referer = bl.bcz(632432927) + oturumNo + bl.bcz(632481577);
             request.Accept = bl.bcz(632786974);
             request.UserAgent = bl.bcz(632799753);
             request.ContentType = bl.bcz(632555243);
@@ -424,7 +424,7 @@ namespace TransferLibrary
         {
             // Rewrites the field in place in the same way as baslangicTarihi.
             bitisTarihi=bitisTarihi.Replace('.', '/');
-            string postData = bl.bcz(632554822) + ppp + bl.bcz(632434548)+ bitisTarihi + bl.bcz(632556730);
+            string postData = bl.bcz(632554822) + oturumNo + bl.bcz(632434548)+ bitisTarihi + bl.bcz(632556730);
             var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432659));
             byte[] postBytes = Encoding.UTF8.GetBytes(postData);
             if (isProxy || Degiskenler.isProxySifreKullan)
@@ -444,7 +444,7 @@ namespace TransferLibrary
             request.Method = bl.bcz(632801195);
             request.ContentLength = postBytes.Length;
             request.CookieContainer = cookies;
-            request.Referer = bl.bcz(632433021) + ppp + bl.bcz(632555488);
+            request.Referer = bl.bcz(632433021) + oturumNo + bl.bcz(632555488);
             request.Accept = bl.bcz(632786974);
             request.UserAgent = bl.bcz(632799753);
             request.ContentType = bl.bcz(632555243);
@@ -482,7 +482,7 @@ namespace TransferLibrary
 
             // pqd and pqi share the prefix and id but use different middle parts before the
             // timestamp.
-            String reqAdd = bl.bcz(632434436)+ ppp + bl.bcz(632480991) + link2;
+            String reqAdd = bl.bcz(632434436)+ oturumNo + bl.bcz(632480991) + link2;
             var request = (HttpWebRequest)WebRequest.Create(reqAdd);
             if (isProxy || Degiskenler.isProxySifreKullan)
             {
@@ -500,7 +500,7 @@ namespace TransferLibrary
             }
             request.CookieContainer = cookies;
             request.Method = bl.bcz(632799926);
-            request.Referer = bl.bcz(632433021) + ppp + bl.bcz(632555488);
+            request.Referer = bl.bcz(632433021) + oturumNo + bl.bcz(632555488);
             request.Accept = bl.bcz(632799468);
             request.UserAgent = bl.bcz(632799753);
             request.Host = bl.bcz(632426735);
@@ -532,7 +532,7 @@ namespace TransferLibrary
             String eta = new DateTime(j, j2, j3).ToString(bl.bcz(632557212), CultureInfo.InvariantCulture);
             link2 = HttpUtility.UrlEncode(eta + bl.bcz(632732723) + sta + bl.bcz(632732723) + j4 + bl.bcz(632732723) + j5 + bl.bcz(632732723) + j.ToString());
 
-            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432815)+ppp);
+            var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432815)+oturumNo);
             if (isProxy || Degiskenler.isProxySifreKullan)
             {
                 var proxyObject = new WebProxy(proxy, true);
@@ -565,7 +565,7 @@ namespace TransferLibrary
         }
         private string pqf()
         {
-            string postData = bl.bcz(632554822) + ppp + bl.bcz(632434388);
+            string postData = bl.bcz(632554822) + oturumNo + bl.bcz(632434388);
             var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432659));
             byte[] postBytes = Encoding.UTF8.GetBytes(postData);
             if (isProxy || Degiskenler.isProxySifreKullan)
@@ -619,7 +619,7 @@ namespace TransferLibrary
 
             // Here the timestamp comes before the session id, the reverse of the order in pqd and
             // pqi.
-            String reqAdd = bl.bcz(632434300) + link2 + bl.bcz(632480831) +ppp+ bl.bcz(632434196);
+            String reqAdd = bl.bcz(632434300) + link2 + bl.bcz(632480831) +oturumNo+ bl.bcz(632434196);
             var request = (HttpWebRequest)WebRequest.Create(reqAdd);
             if (isProxy || Degiskenler.isProxySifreKullan)
             {
@@ -652,7 +652,7 @@ namespace TransferLibrary
         }
         private string pqh()
         {
-            string postData = bl.bcz(632554822) + ppp + bl.bcz(632434161);
+            string postData = bl.bcz(632554822) + oturumNo + bl.bcz(632434161);
             var request = (HttpWebRequest)WebRequest.Create(bl.bcz(632432659));
             byte[] postBytes = Encoding.UTF8.GetBytes(postData);
             if (isProxy || Degiskenler.isProxySifreKullan)
@@ -707,7 +707,7 @@ namespace TransferLibrary
             String eta = new DateTime(j, j2, j3).ToString(bl.bcz(632557212), CultureInfo.InvariantCulture);
             link2 = HttpUtility.UrlEncode(eta + bl.bcz(632732723) + sta + bl.bcz(632732723) + j4 + bl.bcz(632732723) + j5 + bl.bcz(632732723) + j.ToString());
 
-            String reqAdd = bl.bcz(632434436) + ppp + bl.bcz(632486847) + link2;
+            String reqAdd = bl.bcz(632434436) + oturumNo + bl.bcz(632486847) + link2;
             var request = (HttpWebRequest)WebRequest.Create(reqAdd);
             if (isProxy || Degiskenler.isProxySifreKullan)
             {
