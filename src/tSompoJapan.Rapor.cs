@@ -379,7 +379,7 @@ namespace TransferLibrary
         }
 
         /// <summary>
-        /// Posts a form body built from rar and raq. The body is encoded as UTF-8 and its
+        /// Posts a form body built from rar and urunKodu. The body is encoded as UTF-8 and its
         /// ContentLength is set from the byte count, not the character count, so non-ASCII values
         /// stay consistent.
         /// </summary>
@@ -393,7 +393,7 @@ namespace TransferLibrary
             WebProxy proxy;
 
 
-            s = bl.bcz(632554822) + rar + bl.bcz(632438737) + raq + bl.bcz(632556730);
+            s = bl.bcz(632554822) + rar + bl.bcz(632438737) + urunKodu + bl.bcz(632556730);
             bytes = Encoding.UTF8.GetBytes(s);
             httpWebRequest = (HttpWebRequest)WebRequest.Create(bl.bcz(632541715));
 
@@ -446,12 +446,12 @@ namespace TransferLibrary
         }
 
         /// <summary>
-        /// Requests a page parameterised by rar and raq, using a different Accept value from the
+        /// Requests a page parameterised by rar and urunKodu, using a different Accept value from the
         /// earlier steps.
         /// </summary>
         public bool sfsAna25()
         {
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(bl.bcz(632543041) + rar + bl.bcz(632480778) + raq);
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(bl.bcz(632543041) + rar + bl.bcz(632480778) + urunKodu);
             CookieContainer cookieContainer;
             cookieContainer = new CookieContainer();
             {
@@ -497,7 +497,7 @@ namespace TransferLibrary
 
         /// <summary>
         /// Repeats the date-stamped URL construction from sfsAna19 against a different path. It
-        /// returns true only when the success marker appears in the body, and it sets ray when the
+        /// returns true only when the success marker appears in the body, and it sets raporNo when the
         /// reference marker is present.
         /// </summary>
         public bool sfsAna27()
@@ -576,12 +576,12 @@ namespace TransferLibrary
                 // from position 12 instead.
                 int num4 = text.IndexOf(bl.bcz(632486448)) + 13;
                 // The end marker is searched only from num4 onwards. If it is absent, num5 is -1,
-                // the length num5 - num4 is negative, and Substring throws, leaving ray unchanged.
+                // the length num5 - num4 is negative, and Substring throws, leaving raporNo unchanged.
                 int num5 = text.IndexOf(bl.bcz(632486412), num4);
-                // The value stored in ray is the document reference that sfsAna28 appends to its
+                // The value stored in raporNo is the document reference that sfsAna28 appends to its
                 // download address. sfsAna28 therefore depends on this method having run first in
                 // the same session.
-                ray = text.Substring(num4, num5 - num4);
+                raporNo = text.Substring(num4, num5 - num4);
             }
                 response.Close();
                 return result;
@@ -589,7 +589,7 @@ namespace TransferLibrary
         }
 
         /// <summary>
-        /// Downloads the report named by ray into a fixed file name in the temp folder and returns
+        /// Downloads the report named by raporNo into a fixed file name in the temp folder and returns
         /// its path. It returns an empty string if anything in the request or the copy throws.
         /// </summary>
         public string sfsAna28()
@@ -598,7 +598,7 @@ namespace TransferLibrary
             string text = string.Empty;
             log = Durum.Log(6);
             barDurum.Durum++;
-            httpWebRequest = (HttpWebRequest)WebRequest.Create(bl.bcz(632542863) + ray);
+            httpWebRequest = (HttpWebRequest)WebRequest.Create(bl.bcz(632542863) + raporNo);
             CookieContainer cookieContainer = new CookieContainer();
             {
                 foreach (CookieBilgisi item in kukiler)

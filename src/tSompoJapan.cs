@@ -14,11 +14,11 @@ namespace TransferLibrary
 {
   public partial class tSompoJapan : tSigortaSirketi
   {
-    // rar: the portal's session id from the user's sign-in; raq: the product picked in sfsAna12;
-    // ray: the report reference from sfsAna27.
+    // rar: the portal's session id from the user's sign-in; urunKodu: the product picked in
+    // sfsAna12; raporNo: the report reference from sfsAna27.
     public string rar;
-    private string raq;
-    private string ray;
+    private string urunKodu;
+    private string raporNo;
     public string log;
     public BarDurum barDurum = new BarDurum();
 
@@ -313,7 +313,7 @@ namespace TransferLibrary
 
     /// <summary>
     /// Opens a page whose address carries a timestamp, then picks the option value that later steps
-    /// post back as raq. It also stores the address in link as the Referer for sfsAna13.
+    /// post back as urunKodu. It also stores the address in link as the Referer for sfsAna13.
     /// </summary>
     public bool sfsAna12()
     {
@@ -377,21 +377,21 @@ namespace TransferLibrary
       // only a child containing that text is taken. Otherwise the first child containing the
       // fallback text is taken.
       bool flag = html.IndexOf(bl.bcz(632438734)) > -1;
-      // If the page has no such element or no child matches, raq keeps its previous value. A child
-      // without the attribute sets raq to an empty string.
+      // If the page has no such element or no child matches, urunKodu keeps its previous value. A child
+      // without the attribute sets urunKodu to an empty string.
       foreach (HtmlNode childNode in (IEnumerable<HtmlNode>) htmlNode?.ChildNodes ?? new HtmlNode[0])
       {
         if (flag)
         {
           if (childNode.InnerText.IndexOf(bl.bcz(632438734)) > -1)
           {
-            this.raq = childNode.GetAttributeValue(bl.bcz(632688825), string.Empty);
+            this.urunKodu = childNode.GetAttributeValue(bl.bcz(632688825), string.Empty);
             break;
           }
         }
         else if (childNode.InnerText.IndexOf(bl.bcz(632480915)) > -1)
         {
-          this.raq = childNode.GetAttributeValue(bl.bcz(632688825), string.Empty);
+          this.urunKodu = childNode.GetAttributeValue(bl.bcz(632688825), string.Empty);
           break;
         }
       }
@@ -452,9 +452,9 @@ namespace TransferLibrary
 
     public bool sfsAna14()
     {
-      // Posts raq back to the portal. sfsAna12 must run first, or this step sends a stale or empty
+      // Posts urunKodu back to the portal. sfsAna12 must run first, or this step sends a stale or empty
       // value.
-      string data = bl.bcz(632554822) + this.rar + bl.bcz(632438737) + this.raq + bl.bcz(632556730);
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632438737) + this.urunKodu + bl.bcz(632556730);
       byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
       HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
       if (this.isProxy || Degiskenler.isProxySifreKullan)
@@ -496,7 +496,7 @@ namespace TransferLibrary
 
     /// <summary>
     /// Rebuilds the timestamp exactly as sfsAna12 does. It then puts it into an address that also
-    /// carries rar and raq, so raq must already be set.
+    /// carries rar and urunKodu, so urunKodu must already be set.
     /// </summary>
     public bool sfsAna15()
     {
@@ -522,9 +522,9 @@ namespace TransferLibrary
       now = new DateTime(year, month, day);
       string str6 = now.ToString(bl.bcz(632557212), (IFormatProvider) CultureInfo.InvariantCulture);
       this.link2 = HttpUtility.UrlEncode(str6 + bl.bcz(632732723) + str5 + bl.bcz(632732723) + str4 + bl.bcz(632732723) + toLongTimeString + bl.bcz(632732723) + year.ToString());
-      // link2 is placed before rar and raq here, while sfsAna12 and sfsAna17 append it at the end
+      // link2 is placed before rar and urunKodu here, while sfsAna12 and sfsAna17 append it at the end
       // of their addresses.
-      string address = bl.bcz(632541293) + this.link2 + bl.bcz(632480831) + this.rar + bl.bcz(632480778) + this.raq;
+      string address = bl.bcz(632541293) + this.link2 + bl.bcz(632480831) + this.rar + bl.bcz(632480778) + this.urunKodu;
       HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(address);
       CookieContainer cookieContainer = new CookieContainer();
       foreach (CookieBilgisi kuki in this.kukiler)
@@ -561,8 +561,8 @@ namespace TransferLibrary
 
     public bool sfsAna16()
     {
-      // Posts raq in a different form field from sfsAna14, with the product page as the Referer.
-      string data = bl.bcz(632554822) + this.rar + bl.bcz(632486891) + this.raq + bl.bcz(632556730);
+      // Posts urunKodu in a different form field from sfsAna14, with the product page as the Referer.
+      string data = bl.bcz(632554822) + this.rar + bl.bcz(632486891) + this.urunKodu + bl.bcz(632556730);
       byte[] bytes = System.Text.Encoding.UTF8.GetBytes(data);
       HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(bl.bcz(632541715));
       if (this.isProxy || Degiskenler.isProxySifreKullan)
