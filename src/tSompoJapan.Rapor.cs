@@ -35,8 +35,8 @@ namespace TransferLibrary
 
             string DayOfDate, TimeDate, d2, d3;
             WebHeaderCollection responseHeaders;
-            string date;
-            string date2;
+            string input;
+            string value;
             int day;
 
             DateTime currentDate = DateTime.Now;
@@ -110,20 +110,20 @@ namespace TransferLibrary
             htmlDocument.LoadHtml(str);
             // The response headers are flattened to text so that one regex can find the session
             // cookie value across all of them.
-            date = responseHeaders.ToString() + Environment.NewLine + Environment.NewLine;
+            input = responseHeaders.ToString() + Environment.NewLine + Environment.NewLine;
             Regex regex = new Regex(bl.bcz(632799360), RegexOptions.IgnoreCase);
-                match = regex.Match(date);
+                match = regex.Match(input);
                 if (match.Value != string.Empty)
                 {
                     // Assumes the matched header text starts with a fixed 12-character prefix
                     // ahead of the value. Substring(12) throws ArgumentOutOfRangeException if a
                     // match is ever shorter than 12 characters, so changing the pattern held by
                     // bl.bcz must keep that prefix length.
-                    date2 = match.Value.Substring(12);
-                    // The cookie value is handed to rba together with the request Host, so the
-                    // later requests in the sequence are meant to send the refreshed server
+                    value = match.Value.Substring(12);
+                    // The cookie value is handed to kukiGuncelle together with the request Host, so
+                    // the later requests in the sequence are meant to send the refreshed server
                     // session.
-                    rba(date2, httpWebRequest.Host);
+                    kukiGuncelle(value, httpWebRequest.Host);
                 }
                 // link becomes this page's URL and is sent as the Referer by the next request in
                 // the sequence. For that reason the methods must be called in order.
@@ -178,7 +178,7 @@ namespace TransferLibrary
                 if (match.Value != string.Empty)
                 {
                     string value = match.Value.Substring(12);
-                    rba(value, httpWebRequest.Host);
+                    kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
                 bool result = false;
@@ -228,7 +228,7 @@ namespace TransferLibrary
                 if (match.Value != string.Empty)
                 {
                     string value = match.Value.Substring(12);
-                    rba(value, httpWebRequest.Host);
+                    kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
                 bool result = false;
@@ -278,7 +278,7 @@ namespace TransferLibrary
                 if (match.Value != string.Empty)
                 {
                     string value = match.Value.Substring(12);
-                    rba(value, httpWebRequest.Host);
+                    kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
                 bool result = false;
@@ -324,7 +324,7 @@ namespace TransferLibrary
                 if (match.Value != string.Empty)
                 {
                     string value = match.Value.Substring(12);
-                    rba(value, httpWebRequest.Host);
+                    kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
                 bool result = false;
@@ -370,7 +370,7 @@ namespace TransferLibrary
                 if (match.Value != string.Empty)
                 {
                     string value = match.Value.Substring(12);
-                    rba(value, httpWebRequest.Host);
+                    kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
                 bool result = false;
@@ -437,7 +437,7 @@ namespace TransferLibrary
                 if (match.Value != string.Empty)
                 {
                     string value = match.Value.Substring(12);
-                    rba(value, httpWebRequest.Host);
+                    kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
                 bool result = false;
@@ -487,7 +487,7 @@ namespace TransferLibrary
                 if (match.Value != string.Empty)
                 {
                     string value = match.Value.Substring(12);
-                    rba(value, httpWebRequest.Host);
+                    kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
                 bool result = false;

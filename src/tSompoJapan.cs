@@ -56,7 +56,7 @@ namespace TransferLibrary
     /// Keeps the cookie that a response set ("name=value; attributes") in kukiler, so that the next
     /// step sends it: the entry of the same name gets the new value, else a new entry is added.
     /// </summary>
-    private void rba(string kuki, string host)
+    private void kukiGuncelle(string kuki, string host)
     {
       string cift = kuki.Split(';')[0];
       int esittir = cift.IndexOf('=');
@@ -71,8 +71,8 @@ namespace TransferLibrary
 
     /// <summary>
     /// Posts a fixed form to the portal, replaying the session cookies from kukiler, and always
-    /// returns false. Its only lasting effect is the call to rba when the response headers match
-    /// the pattern. sfsAna9_1, sfsAna11a, sfsAna14 and sfsAna16 follow the same shape and differ
+    /// returns false. Its only lasting effect is the call to kukiGuncelle when the response headers
+    /// match the pattern. sfsAna9_1, sfsAna11a, sfsAna14 and sfsAna16 follow the same shape and differ
     /// only in the form body and Referer.
     /// </summary>
     public bool sfsAna9()
@@ -92,8 +92,8 @@ namespace TransferLibrary
       }
       CookieContainer cookieContainer = new CookieContainer();
       // A new container is built from kukiler on every call, so cookies the portal sets in a
-      // response reach later requests only through rba, which keeps them in kukiler. Every cookie
-      // is bound to the one fixed Uri whatever the request address is.
+      // response reach later requests only through kukiGuncelle, which keeps them in kukiler. Every
+      // cookie is bound to the one fixed Uri whatever the request address is.
       foreach (CookieBilgisi kuki in this.kukiler)
         cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
       webRequest.Method = bl.bcz(632801195);
@@ -124,10 +124,10 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        // The first 12 characters of the match are dropped and the rest is passed to rba with the
-        // request host. A match shorter than 12 characters would make Substring throw.
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        // The first 12 characters of the match are dropped and the rest is passed to kukiGuncelle with
+        // the request host. A match shorter than 12 characters would make Substring throw.
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -168,8 +168,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -218,8 +218,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -262,8 +262,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -304,8 +304,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -400,8 +400,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       // link is set only after the response has been read, so sfsAna13 and sfsAna14 send this page
       // as their Referer.
@@ -443,8 +443,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -487,8 +487,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -552,8 +552,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -595,8 +595,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;
@@ -657,8 +657,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       this.link = address;
       response.Close();
@@ -698,8 +698,8 @@ namespace TransferLibrary
       Match match = regex.Match(input);
       if (match.Value != string.Empty)
       {
-        string mail = match.Value.Substring(12);
-        this.rba(mail, webRequest.Host);
+        string value = match.Value.Substring(12);
+        this.kukiGuncelle(value, webRequest.Host);
       }
       response.Close();
       return false;

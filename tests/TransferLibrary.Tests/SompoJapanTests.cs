@@ -30,7 +30,7 @@ namespace TransferLibrary.Tests
                 Assert.DoesNotContain("S-2001", rapor);
                 Assert.DoesNotContain("S-2004", rapor);
                 Assert.DoesNotContain("S-2005", rapor);
-                // rba keeps each refreshed cookie in the entry of the same name.
+                // kukiGuncelle keeps each refreshed cookie in the entry of the same name.
                 Assert.Single(sompo.kukiler);
             }
         }
