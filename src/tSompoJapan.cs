@@ -87,8 +87,8 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       CookieContainer cookieContainer = new CookieContainer();
       // A new container is built from kukiler on every call, so cookies the portal sets in a
@@ -99,7 +99,7 @@ namespace TransferLibrary
       webRequest.Method = bl.bcz(632801195);
       // ContentLength has to be set before GetRequestStream. Once the stream is open the length
       // can no longer change, and it must equal the bytes written below.
-      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.ContentLength = bytes.Length;
       webRequest.CookieContainer = cookieContainer;
       webRequest.Referer = bl.bcz(632541983) + this.rar + bl.bcz(632481577);
       webRequest.Accept = bl.bcz(632786974);
@@ -142,14 +142,14 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       CookieContainer cookieContainer = new CookieContainer();
       foreach (CookieBilgisi kuki in this.kukiler)
         cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
       webRequest.Method = bl.bcz(632801195);
-      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.ContentLength = bytes.Length;
       webRequest.CookieContainer = cookieContainer;
       webRequest.Referer = bl.bcz(632541983) + this.rar + bl.bcz(632481577);
       webRequest.Accept = bl.bcz(632786974);
@@ -192,14 +192,14 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       CookieContainer cookieContainer = new CookieContainer();
       foreach (CookieBilgisi kuki in this.kukiler)
         cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
       webRequest.Method = bl.bcz(632801195);
-      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.ContentLength = bytes.Length;
       webRequest.CookieContainer = cookieContainer;
       webRequest.Referer = bl.bcz(632541983) + this.rar + bl.bcz(632481577);
       webRequest.Accept = bl.bcz(632786974);
@@ -236,14 +236,14 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       CookieContainer cookieContainer = new CookieContainer();
       foreach (CookieBilgisi kuki in this.kukiler)
         cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
       webRequest.Method = bl.bcz(632801195);
-      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.ContentLength = bytes.Length;
       webRequest.CookieContainer = cookieContainer;
       webRequest.Referer = bl.bcz(632541983) + this.rar + bl.bcz(632481577);
       webRequest.Accept = bl.bcz(632786974);
@@ -278,14 +278,14 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       CookieContainer cookieContainer = new CookieContainer();
       foreach (CookieBilgisi kuki in this.kukiler)
         cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
       webRequest.Method = bl.bcz(632801195);
-      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.ContentLength = bytes.Length;
       webRequest.CookieContainer = cookieContainer;
       webRequest.Referer = bl.bcz(632542206) + this.rar + bl.bcz(632555488);
       webRequest.Accept = bl.bcz(632786974);
@@ -339,9 +339,9 @@ namespace TransferLibrary
       // is rebuilt below at midnight, so the two format strings see only the date part.
       string toLongTimeString = now.ToLongTimeString();
       now = new DateTime(year, month, day);
-      string str5 = now.ToString(bl.bcz(632557206), (IFormatProvider) CultureInfo.InvariantCulture);
+      string str5 = now.ToString(bl.bcz(632557206), CultureInfo.InvariantCulture);
       now = new DateTime(year, month, day);
-      string str6 = now.ToString(bl.bcz(632557212), (IFormatProvider) CultureInfo.InvariantCulture);
+      string str6 = now.ToString(bl.bcz(632557212), CultureInfo.InvariantCulture);
       // The five parts are joined with the same separator and URL-encoded as a single value. link2
       // is a shared field, and sfsAna15 and sfsAna17 overwrite it.
       this.link2 = HttpUtility.UrlEncode(str6 + bl.bcz(632732723) + str5 + bl.bcz(632732723) + str4 + bl.bcz(632732723) + toLongTimeString + bl.bcz(632732723) + year.ToString());
@@ -354,8 +354,8 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       webRequest.Referer = bl.bcz(632542206) + this.rar + bl.bcz(632555488);
       webRequest.CookieContainer = cookieContainer;
@@ -424,8 +424,8 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       webRequest.Referer = this.link;
       webRequest.CookieContainer = cookieContainer;
@@ -461,14 +461,14 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       CookieContainer cookieContainer = new CookieContainer();
       foreach (CookieBilgisi kuki in this.kukiler)
         cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
       webRequest.Method = bl.bcz(632801195);
-      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.ContentLength = bytes.Length;
       webRequest.CookieContainer = cookieContainer;
       webRequest.Referer = this.link;
       webRequest.Accept = bl.bcz(632786974);
@@ -518,9 +518,9 @@ namespace TransferLibrary
       string str4 = str1;
       string toLongTimeString = now.ToLongTimeString();
       now = new DateTime(year, month, day);
-      string str5 = now.ToString(bl.bcz(632557206), (IFormatProvider) CultureInfo.InvariantCulture);
+      string str5 = now.ToString(bl.bcz(632557206), CultureInfo.InvariantCulture);
       now = new DateTime(year, month, day);
-      string str6 = now.ToString(bl.bcz(632557212), (IFormatProvider) CultureInfo.InvariantCulture);
+      string str6 = now.ToString(bl.bcz(632557212), CultureInfo.InvariantCulture);
       this.link2 = HttpUtility.UrlEncode(str6 + bl.bcz(632732723) + str5 + bl.bcz(632732723) + str4 + bl.bcz(632732723) + toLongTimeString + bl.bcz(632732723) + year.ToString());
       // link2 is placed before rar and urunKodu here, while sfsAna12 and sfsAna17 append it at the end
       // of their addresses.
@@ -533,8 +533,8 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       webRequest.Referer = bl.bcz(632542206) + this.rar + bl.bcz(632555488);
       webRequest.CookieContainer = cookieContainer;
@@ -569,14 +569,14 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       CookieContainer cookieContainer = new CookieContainer();
       foreach (CookieBilgisi kuki in this.kukiler)
         cookieContainer.Add(new Uri(bl.bcz(632544975)), new System.Net.Cookie(kuki.Name, kuki.Value));
       webRequest.Method = bl.bcz(632801195);
-      webRequest.ContentLength = (long) bytes.Length;
+      webRequest.ContentLength = bytes.Length;
       webRequest.CookieContainer = cookieContainer;
       webRequest.Referer = bl.bcz(632542206) + this.rar + bl.bcz(632555488);
       webRequest.Accept = bl.bcz(632786974);
@@ -626,9 +626,9 @@ namespace TransferLibrary
       string str4 = str1;
       string toLongTimeString = now.ToLongTimeString();
       now = new DateTime(year, month, day);
-      string str5 = now.ToString(bl.bcz(632557206), (IFormatProvider) CultureInfo.InvariantCulture);
+      string str5 = now.ToString(bl.bcz(632557206), CultureInfo.InvariantCulture);
       now = new DateTime(year, month, day);
-      string str6 = now.ToString(bl.bcz(632557212), (IFormatProvider) CultureInfo.InvariantCulture);
+      string str6 = now.ToString(bl.bcz(632557212), CultureInfo.InvariantCulture);
       this.link2 = HttpUtility.UrlEncode(str6 + bl.bcz(632732723) + str5 + bl.bcz(632732723) + str4 + bl.bcz(632732723) + toLongTimeString + bl.bcz(632732723) + year.ToString());
       string address = bl.bcz(632541405) + this.rar + bl.bcz(632486847) + this.link2;
       HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(address);
@@ -639,8 +639,8 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       webRequest.CookieContainer = cookieContainer;
       webRequest.Method = bl.bcz(632799926);
@@ -679,8 +679,8 @@ namespace TransferLibrary
       {
         WebProxy webProxy = new WebProxy(this.proxy, true);
         if (Degiskenler.isProxySifreKullan)
-          webProxy.Credentials = (ICredentials) new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
-        webRequest.Proxy = (IWebProxy) webProxy;
+          webProxy.Credentials = new NetworkCredential(Degiskenler.proxyKullaniciAdi, Degiskenler.proxySifre);
+        webRequest.Proxy = webProxy;
       }
       webRequest.Referer = this.link;
       webRequest.CookieContainer = cookieContainer;
