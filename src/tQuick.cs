@@ -80,8 +80,6 @@ namespace TransferLibrary
             // GetResponse throws WebException on an error status, so a failed step ends the whole
             // sequence at this point.
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -139,8 +137,6 @@ namespace TransferLibrary
             // names a restricted header.
             request.Headers.Add(bl.bcz(632799397));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
 
@@ -206,8 +202,6 @@ namespace TransferLibrary
             request.Headers.Add(bl.bcz(632799397));
             request.Headers.Add(bl.bcz(632777069));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
 
@@ -245,8 +239,6 @@ namespace TransferLibrary
             request.Headers.Add(bl.bcz(632777069));
             request.Headers.Add(bl.bcz(632799397));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -280,8 +272,6 @@ namespace TransferLibrary
             request.Host = bl.bcz(632426735);
             request.Headers.Add(bl.bcz(632777069));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -312,8 +302,6 @@ namespace TransferLibrary
             request.Host = bl.bcz(632426735);
             request.Headers.Add(bl.bcz(632777069));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -362,8 +350,6 @@ namespace TransferLibrary
             requestStream.Write(postBytes, 0, postBytes.Length);
             requestStream.Close();
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-
             // POST replies are decoded with a named encoding, while GET replies use StreamReader's
             // default UTF-8 detection.
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
@@ -410,8 +396,6 @@ namespace TransferLibrary
             requestStream.Write(postBytes, 0, postBytes.Length);
             requestStream.Close();
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -455,8 +439,6 @@ namespace TransferLibrary
             requestStream.Write(postBytes, 0, postBytes.Length);
             requestStream.Close();
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -506,8 +488,6 @@ namespace TransferLibrary
             request.Host = bl.bcz(632426735);
             request.Headers.Add(bl.bcz(632777069));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             link = reqAdd;
@@ -556,8 +536,6 @@ namespace TransferLibrary
             request.Host = bl.bcz(632426735);
             request.Headers.Add(bl.bcz(632777069));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -596,8 +574,6 @@ namespace TransferLibrary
             requestStream.Write(postBytes, 0, postBytes.Length);
             requestStream.Close();
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -643,8 +619,6 @@ namespace TransferLibrary
             request.Host = bl.bcz(632426735);
             request.Headers.Add(bl.bcz(632777069));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -683,8 +657,6 @@ namespace TransferLibrary
             requestStream.Write(postBytes, 0, postBytes.Length);
             requestStream.Close();
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-
             StreamReader response_reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(bl.bcz(632799632)));
             String response_text = response_reader.ReadToEnd();
             response.Close();
@@ -731,8 +703,6 @@ namespace TransferLibrary
             request.Headers.Add(bl.bcz(632777069));
             request.Headers.Add(bl.bcz(632799397));
             var response = request.GetResponse();
-            String response_headers = response.Headers.ToString();
-            String lf = Environment.NewLine, wb = Environment.NewLine;
             StreamReader response_reader = new StreamReader(response.GetResponseStream());
             String response_text = response_reader.ReadToEnd();
             link = reqAdd;
