@@ -129,11 +129,10 @@ namespace TransferLibrary
                 // the sequence. For that reason the methods must be called in order.
                 link = requestUriString;
                 response.Close();
-                bool result = false;
                 // This method always returns false, whether or not the cookie was found. Callers
                 // cannot use the return value to detect failure; a failed request shows up as a
                 // WebException from GetResponse instead.
-                return result;
+                return false;
             }
         }
 
@@ -181,8 +180,7 @@ namespace TransferLibrary
                     kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
-                bool result = false;
-                return result;
+                return false;
             }
         }
 
@@ -231,8 +229,7 @@ namespace TransferLibrary
                     kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
-                bool result = false;
-                return result;
+                return false;
             }
         }
 
@@ -281,8 +278,7 @@ namespace TransferLibrary
                     kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
-                bool result = false;
-                return result;
+                return false;
             }
         }
 
@@ -327,8 +323,7 @@ namespace TransferLibrary
                     kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
-                bool result = false;
-                return result;
+                return false;
             }
         }
 
@@ -373,8 +368,7 @@ namespace TransferLibrary
                     kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
-                bool result = false;
-                return result;
+                return false;
             }
         }
 
@@ -440,8 +434,7 @@ namespace TransferLibrary
                     kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
-                bool result = false;
-                return result;
+                return false;
             }
         }
 
@@ -490,8 +483,7 @@ namespace TransferLibrary
                     kukiGuncelle(value, httpWebRequest.Host);
                 }
                 response.Close();
-                bool result = false;
-                return result;
+                return false;
             }
         }
 
