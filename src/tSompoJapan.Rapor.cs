@@ -564,16 +564,17 @@ namespace TransferLibrary
             {
                 // The start index is the marker's position plus 13, which assumes the search
                 // string is 13 characters long and the value begins right after it. If that marker
-                // is missing, IndexOf returns -1 and num4 becomes 12, so the substring is taken
+                // is missing, IndexOf returns -1 and baslangic becomes 12, so the substring is taken
                 // from position 12 instead.
-                int num4 = text.IndexOf(bl.bcz(632486448)) + 13;
-                // The end marker is searched only from num4 onwards. If it is absent, num5 is -1,
-                // the length num5 - num4 is negative, and Substring throws, leaving raporNo unchanged.
-                int num5 = text.IndexOf(bl.bcz(632486412), num4);
+                int baslangic = text.IndexOf(bl.bcz(632486448)) + 13;
+                // The end marker is searched only from baslangic onwards. If it is absent, bitis is
+                // -1, the length bitis - baslangic is negative, and Substring throws, leaving
+                // raporNo unchanged.
+                int bitis = text.IndexOf(bl.bcz(632486412), baslangic);
                 // The value stored in raporNo is the document reference that sfsAna28 appends to its
                 // download address. sfsAna28 therefore depends on this method having run first in
                 // the same session.
-                raporNo = text.Substring(num4, num5 - num4);
+                raporNo = text.Substring(baslangic, bitis - baslangic);
             }
                 response.Close();
                 return result;
