@@ -23,9 +23,9 @@ namespace TransferLibrary
               System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowTrailingSign |
               System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowThousands |
               System.Globalization.NumberStyles.AllowCurrencySymbol;
-      // Separators and currency symbol follow the culture named by vt.b2o, so "1.234,50" and
+      // Separators and currency symbol follow the culture named by vt.kultur, so "1.234,50" and
       // "1,234.50" parse differently.
-      culture = System.Globalization.CultureInfo.CreateSpecificCulture(vt.b2o);
+      culture = System.Globalization.CultureInfo.CreateSpecificCulture(vt.kultur);
       // The result is ignored: on failure TryParse leaves sayi at zero, which is the value
       // returned.
       Decimal.TryParse(deger, style, culture, out sayi);

@@ -5,6 +5,6 @@ namespace TransferLibrary
         /// <summary>
         /// The culture that imported premium text is written in, as in "1.234,50".
         /// </summary>
-        public static string b2o = "tr-TR";
+        public static string kultur = "tr-TR";
     }
 }
