@@ -555,7 +555,6 @@ namespace TransferLibrary
                 httpWebRequest.Host = bl.bcz(632545101);
                 httpWebRequest.Headers.Add(bl.bcz(632799397));
                 var response = httpWebRequest.GetResponse();
-            WebHeaderCollection responseHeaders = response.Headers;
             text = new StreamReader(response.GetResponseStream()).ReadToEnd();
             link = requestUriString;
             // A marker counts as found at any index, including 0.
@@ -623,7 +622,6 @@ namespace TransferLibrary
                     // The response, and with it its stream, is closed when this block ends, whether the
                     // copy succeeds or throws.
                     using var response = httpWebRequest.GetResponse();
-                    WebHeaderCollection responseHeaders = response.Headers;
                     Stream stream = response.GetResponseStream();
                     // Path.Combine gets a single concatenated argument here, so the temp path and
                     // file name are joined directly. This relies on GetTempPath ending with a
